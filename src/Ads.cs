@@ -96,4 +96,9 @@ public class Ads : MonoBehaviour {
         interstitial.Destroy();
     }
 
+    void OnDestroy()
+    {
+        interstitial.Destroy();
+    }
+
 }
