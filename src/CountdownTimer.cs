@@ -30,7 +30,7 @@ public class CountdownTimer : MonoBehaviour
 
             // This runs every frame once time is at zero, and the flag prevents repeated
             // round-over checks.
-            if (global::GameOver.alreadyGameOver == false)
+            if (GameOver.alreadyGameOver == false)
             {
                 GameOver.RoundOverCheck();
             }
