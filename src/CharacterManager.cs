@@ -230,12 +230,12 @@ public class CharacterManager : MonoBehaviour
         // 440. The transform already got the unwrapped value, which gives the same visual angle.
         if(kikiBottomRotation >= 360)
         {
-            kikiBottomRotation = kikiBottomRotation -= 360;
+            kikiBottomRotation -= 360;
         }
 
         if(kikiBottomRotation < 0)
         {
-            kikiBottomRotation = kikiBottomRotation += 360;
+            kikiBottomRotation += 360;
         }
     }
 
@@ -258,12 +258,12 @@ public class CharacterManager : MonoBehaviour
 
         if (mimiBottomRotation >= 360)
         {
-            mimiBottomRotation = mimiBottomRotation -= 360;
+            mimiBottomRotation -= 360;
         }
 
         if (mimiBottomRotation < 0)
         {
-            mimiBottomRotation = mimiBottomRotation += 360;
+            mimiBottomRotation += 360;
         }
     }
 
@@ -286,12 +286,12 @@ public class CharacterManager : MonoBehaviour
 
         if (viviBottomRotation >= 360)
         {
-            viviBottomRotation = viviBottomRotation -= 360;
+            viviBottomRotation -= 360;
         }
 
         if (viviBottomRotation < 0)
         {
-            viviBottomRotation = viviBottomRotation += 360;
+            viviBottomRotation += 360;
         }
     }
 
@@ -329,12 +329,12 @@ public class CharacterManager : MonoBehaviour
         // Wrap after the step, so 330 + 45 = 375 becomes 15.
         if (kikiBottomRotation >= 360)
         {
-            kikiBottomRotation = kikiBottomRotation -= 360;
+            kikiBottomRotation -= 360;
         }
 
         if (kikiBottomRotation < 0)
         {
-            kikiBottomRotation = kikiBottomRotation += 360;
+            kikiBottomRotation += 360;
         }
     }
 
@@ -366,13 +366,13 @@ public class CharacterManager : MonoBehaviour
 
         if (kikiBottomRotation >= 360)
         {
-            kikiBottomRotation = kikiBottomRotation -= 360;
+            kikiBottomRotation -= 360;
         }
 
         // For example, 10 - 45 = -35 becomes 325.
         if (kikiBottomRotation < 0)
         {
-            kikiBottomRotation = kikiBottomRotation += 360;
+            kikiBottomRotation += 360;
         }
     }
 
@@ -403,12 +403,12 @@ public class CharacterManager : MonoBehaviour
 
         if (mimiBottomRotation >= 360)
         {
-            mimiBottomRotation = mimiBottomRotation -= 360;
+            mimiBottomRotation -= 360;
         }
 
         if (mimiBottomRotation < 0)
         {
-            mimiBottomRotation = mimiBottomRotation += 360;
+            mimiBottomRotation += 360;
         }
     }
 
@@ -439,12 +439,12 @@ public class CharacterManager : MonoBehaviour
 
         if (mimiBottomRotation >= 360)
         {
-            mimiBottomRotation = mimiBottomRotation -= 360;
+            mimiBottomRotation -= 360;
         }
 
         if (mimiBottomRotation < 0)
         {
-            mimiBottomRotation = mimiBottomRotation += 360;
+            mimiBottomRotation += 360;
         }
     }
 
@@ -475,12 +475,12 @@ public class CharacterManager : MonoBehaviour
 
         if (viviBottomRotation >= 360)
         {
-            viviBottomRotation = viviBottomRotation -= 360;
+            viviBottomRotation -= 360;
         }
 
         if (viviBottomRotation < 0)
         {
-            viviBottomRotation = viviBottomRotation += 360;
+            viviBottomRotation += 360;
         }
     }
 
@@ -511,12 +511,12 @@ public class CharacterManager : MonoBehaviour
 
         if (viviBottomRotation >= 360)
         {
-            viviBottomRotation = viviBottomRotation -= 360;
+            viviBottomRotation -= 360;
         }
 
         if (viviBottomRotation < 0)
         {
-            viviBottomRotation = viviBottomRotation += 360;
+            viviBottomRotation += 360;
         }
     }
 }
