@@ -344,7 +344,7 @@ public class CharacterManager : MonoBehaviour
     /// </summary>
     public void RotateKikiBottomClockwise()
     {
-        Transform kikiRotationBottomAntiClockwiseAdd = kikiBottom.transform;
+        Transform kikiRotationBottomClockwiseAdd = kikiBottom.transform;
 
         if (kikiBottomRotateValue > 0)
         {
@@ -357,7 +357,7 @@ public class CharacterManager : MonoBehaviour
         }
 
         kikiBottomRotation = kikiBottomRotation + kikiClockwiseValue;
-        kikiRotationBottomAntiClockwiseAdd.Rotate(0.0f, 0.0f, kikiClockwiseValue);
+        kikiRotationBottomClockwiseAdd.Rotate(0.0f, 0.0f, kikiClockwiseValue);
 
         Transform kikiRotationWrong = kikiWrong.transform;
         kikiRotationWrong.Rotate(0.0f, 0.0f, kikiClockwiseValue);
@@ -417,7 +417,7 @@ public class CharacterManager : MonoBehaviour
     /// </summary>
     public void RotateMimiBottomClockwise()
     {
-        Transform mimiRotationBottomAntiClockwiseAdd = mimiBottom.transform;
+        Transform mimiRotationBottomClockwiseAdd = mimiBottom.transform;
 
         if (mimiBottomRotateValue > 0)
         {
@@ -430,7 +430,7 @@ public class CharacterManager : MonoBehaviour
         }
 
         mimiBottomRotation = mimiBottomRotation + mimiClockwiseValue;
-        mimiRotationBottomAntiClockwiseAdd.Rotate(0.0f, 0.0f, mimiClockwiseValue);
+        mimiRotationBottomClockwiseAdd.Rotate(0.0f, 0.0f, mimiClockwiseValue);
 
         Transform mimiRotationWrong = mimiWrong.transform;
         mimiRotationWrong.Rotate(0.0f, 0.0f, mimiClockwiseValue);
@@ -489,7 +489,7 @@ public class CharacterManager : MonoBehaviour
     /// </summary>
     public void RotateViviBottomClockwise()
     {
-        Transform viviRotationBottomAntiClockwiseAdd = viviBottom.transform;
+        Transform viviRotationBottomClockwiseAdd = viviBottom.transform;
 
         if (viviBottomRotateValue > 0)
         {
@@ -502,7 +502,7 @@ public class CharacterManager : MonoBehaviour
         }
 
         viviBottomRotation = viviBottomRotation + viviClockwiseValue;
-        viviRotationBottomAntiClockwiseAdd.Rotate(0.0f, 0.0f, viviClockwiseValue);
+        viviRotationBottomClockwiseAdd.Rotate(0.0f, 0.0f, viviClockwiseValue);
 
         Transform viviRotationWrong = viviWrong.transform;
         viviRotationWrong.Rotate(0.0f, 0.0f, viviClockwiseValue);
