@@ -24,14 +24,14 @@ public class Ads : MonoBehaviour {
          {
 
             mySource.PlayOneShot(mySound,myVolume);
-            StartCoroutine(SoundDelay1());
+            StartCoroutine(SoundDelayShowAd());
            
         }
 
         else if (!this.interstitial.IsLoaded() && GameControl.control.adCounter == 4) {
     
             mySource.PlayOneShot(mySound, myVolume);
-            StartCoroutine(SoundDelay2());
+            StartCoroutine(SoundDelay());
             
         }
 
@@ -39,12 +39,12 @@ public class Ads : MonoBehaviour {
 
             GameControl.control.adCounter++;
             mySource.PlayOneShot(mySound, myVolume);
-            StartCoroutine(SoundDelay2());
+            StartCoroutine(SoundDelay());
 
         }
     }
 
-    IEnumerator SoundDelay1()
+    IEnumerator SoundDelayShowAd()
     {
         yield return new WaitForSeconds(0.5f);
         interstitial.Show();
@@ -52,7 +52,7 @@ public class Ads : MonoBehaviour {
         SceneManager.LoadScene(sceneToLoad);
     }
 
-    IEnumerator SoundDelay2()
+    IEnumerator SoundDelay()
     {
         yield return new WaitForSeconds(0.5f);
         SceneManager.LoadScene(sceneToLoad);
